@@ -50,8 +50,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame of 1/60 s: Awake and Start for new scripts, Update, coroutines, LateUpdate,
-		/// OnGUI, then what was destroyed goes.
+		/// One frame of 1/60 s: Update, coroutines, LateUpdate, OnGUI, then what was destroyed
+		/// goes. Scripts that became active, here or in a scene loaded during the frame, get Awake
+		/// and Start before the next tap or frame.
 		/// </summary>
 		public static void Frame()
 		{
@@ -59,10 +60,7 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = 1f / 60;
 			Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			List<MonoBehaviour> fresh = Scripts().Where(s => !s.started).ToList();
-			fresh.ForEach(s => s.started = true);
-			fresh.ForEach(s => Call(s, "Awake", null));
-			fresh.ForEach(s => Call(s, "Start", null));
+			StartFresh();
 			Send("Update");
 			foreach (Routine routine in routines.ToArray())
 			{
@@ -86,6 +84,15 @@ namespace UnityEngine
 			}
 			destroyed.Clear();
 			Input.down.Clear();
+			StartFresh();
+		}
+
+		static void StartFresh()
+		{
+			List<MonoBehaviour> fresh = Scripts().Where(s => !s.started).ToList();
+			fresh.ForEach(s => s.started = true);
+			fresh.ForEach(s => Call(s, "Awake", null));
+			fresh.ForEach(s => Call(s, "Start", null));
 		}
 
 		static IEnumerable<MonoBehaviour> Scripts()
@@ -96,7 +103,7 @@ namespace UnityEngine
 		static void Send(string methodName)
 		{
 			foreach (MonoBehaviour script in Scripts().ToArray())
-				if (script.enabled && script.gameObject.activeInHierarchy)
+				if (script.started && script.enabled && script.gameObject.activeInHierarchy)
 					Call(script, methodName, null);
 		}
 
