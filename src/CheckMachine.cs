@@ -81,7 +81,7 @@ public class CheckMachine : MonoBehaviour {
                     case 6:
                         if (Preferences.Instance.Machine == 2)
                         {
-                            
+                            parking.SetActive(true);
                         }
                         else
                         {

@@ -85,5 +85,8 @@ public class LevelManager : MonoBehaviour
 
     public void showStory()
     {
+        storyBoard[Preferences.Instance.Level - 1].SetActive(true);
+        Camera[Preferences.Instance.Level - 1].SetActive(true);
+        Time.timeScale = 0;
     }
 }

@@ -26,19 +26,19 @@ public class MachineSelect : MonoBehaviour {
     void Start()
     {
         // Arrow index follows the machine each level needs: plow (0) for levels 1, 4 and 8,
-        // excavator (1) for 2 and 5, truck (2) for 3, 6, 7 and 9.
+        // excavator (1) for 3, 6, 7 and 9, truck (2) for 2 and 5.
         if(Preferences.Instance.Level==1|| Preferences.Instance.Level == 4 || Preferences.Instance.Level == 8)
         {
             Arrow[0].SetActive(true);
         }
         else if(Preferences.Instance.Level == 2 || Preferences.Instance.Level == 5)
         {
-            Arrow[1].SetActive(true);
+            Arrow[2].SetActive(true);
         }
 
         else if( Preferences.Instance.Level == 3 || Preferences.Instance.Level == 6 || Preferences.Instance.Level == 7 ||Preferences.Instance.Level == 9)
         {
-            Arrow[2].SetActive(true);
+            Arrow[1].SetActive(true);
         }
     }
 
@@ -59,7 +59,7 @@ public class MachineSelect : MonoBehaviour {
         {
                  
             Preferences.Instance.Machine = 2;
-            if (Preferences.Instance.Level == 2 || Preferences.Instance.Level == 5)
+            if (Preferences.Instance.Level  == 3 || Preferences.Instance.Level == 6 || Preferences.Instance.Level == 7|| Preferences.Instance.Level == 9)
 
                 button.SetActive(true);
         }
@@ -69,7 +69,7 @@ public class MachineSelect : MonoBehaviour {
         {
                 
             Preferences.Instance.Machine = 3;
-            if (Preferences.Instance.Level  == 3 || Preferences.Instance.Level == 6 || Preferences.Instance.Level == 7|| Preferences.Instance.Level == 9)
+            if (Preferences.Instance.Level == 2 || Preferences.Instance.Level == 5)
             {
                 button.SetActive(true);
             }

@@ -49,15 +49,9 @@ public class SnowCheck : MonoBehaviour
 			{
 				if(!end)
 				{
-					// Inside a branch that already requires the tag "Road", so this test is never
-					// true and failure is never set from here.
-					if(col.gameObject.tag != "Road")
-						{
-							Debug.Log("Collide with Road " + col.gameObject.tag);
-							Debug.Log("Failed");
-							pk.failed = true;
-						}
-
+					Debug.Log("Collide with Road " + col.gameObject.tag);
+					Debug.Log("Failed");
+					pk.failed = true;
 				}
 
 				
