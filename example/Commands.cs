@@ -66,9 +66,9 @@ public static class Commands
 				{
 					GameObject other = Need(words[2]);
 					Collider collider = other.GetComponent<Collider>();
-					if (collider == null)
+					if (collider == null || obj.GetComponent<Collider>() == null || !obj.activeInHierarchy || !other.activeInHierarchy)
 					{
-						Console.WriteLine(other.name + " has no collider, so nothing meets it");
+						Console.WriteLine(obj.name + " and " + other.name + " cannot meet: one is hidden or has no collider");
 						return;
 					}
 					obj.SendMessage(words[1], words[1] == "OnCollisionEnter" ? new Collision(other) : collider);

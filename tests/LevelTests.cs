@@ -95,7 +95,7 @@ public class LevelTests
 	[Theory]
 	[InlineData(1, "plow", "exc", null)]
 	[InlineData(2, "truck", "plow", "ParkingMarker")]
-	[InlineData(3, "exc", "truck", "ParkingMarker")]
+	[InlineData(3, "exc", "plow", "ParkingMarker")]
 	[InlineData(4, "plow", "truck", null)]
 	[InlineData(5, "truck", "exc", "ParkingMarker")]
 	[InlineData(6, "exc", "plow", "ParkingMarker")]
