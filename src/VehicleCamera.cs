@@ -35,10 +35,10 @@ public class VehicleCamera : MonoBehaviour {
         }
 
         // The target must carry RCCCarControllerV2, and it is fetched every frame.
-        RCCCarControllerV2 rayPosition = target.GetComponent<RCCCarControllerV2>();
+        RCCCarControllerV2 carController = target.GetComponent<RCCCarControllerV2>();
 
         // Field of view widens with speed. Speed 150 gives 60 + 15 = 75, held between 60 and 90.
-        GetComponent<Camera>().fieldOfView = Mathf.Clamp(rayPosition.speed / 10f + 60f, 60f, 90f);
+        GetComponent<Camera>().fieldOfView = Mathf.Clamp(carController.speed / 10f + 60f, 60f, 90f);
 
         if (Input.GetKeyDown(KeyCode.C))
         {
